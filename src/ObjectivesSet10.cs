@@ -1,0 +1,1 @@
+public class ObjectivesSet10 : ObjectivesSet { protected override int setNumber { get { return 10; } } }

@@ -1,0 +1,1 @@
+public class ObjectivesSet11 : ObjectivesSet { protected override int setNumber { get { return 11; } } }

@@ -1,0 +1,1 @@
+public class ObjectivesSet12 : ObjectivesSet { protected override int setNumber { get { return 12; } } }

@@ -1,0 +1,1 @@
+public class ObjectivesSet15 : ObjectivesSet { protected override int setNumber { get { return 15; } } }

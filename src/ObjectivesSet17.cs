@@ -1,0 +1,1 @@
+public class ObjectivesSet17 : ObjectivesSet { protected override int setNumber { get { return 17; } } }

@@ -1,0 +1,1 @@
+public class ObjectivesSet18 : ObjectivesSet { protected override int setNumber { get { return 18; } } }

@@ -1,0 +1,1 @@
+public class ObjectivesSet19 : ObjectivesSet { protected override int setNumber { get { return 19; } } }

@@ -1,0 +1,1 @@
+public class ObjectivesSet5 : ObjectivesSet { protected override int setNumber { get { return 5; } } }

@@ -1,0 +1,1 @@
+public class ObjectivesSet6 : ObjectivesSet { protected override int setNumber { get { return 6; } } }

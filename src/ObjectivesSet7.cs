@@ -1,0 +1,1 @@
+public class ObjectivesSet7 : ObjectivesSet { protected override int setNumber { get { return 7; } } }

@@ -1,0 +1,1 @@
+public class ObjectivesSet8 : ObjectivesSet { protected override int setNumber { get { return 8; } } }
