@@ -125,9 +125,13 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Host side: calls the named method on every component that has one.</summary>
+        /// <summary>Host side: calls the named method on every component that has one; an inactive object gets no message.</summary>
         public void SendMessage(string methodName, object value = null)
         {
+            if (!activeSelf)
+            {
+                return;
+            }
             bool received = false;
             foreach (Component component in components.ToArray())
             {
