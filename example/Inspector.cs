@@ -19,7 +19,7 @@ public static class Inspector {
         {
             throw new FormatException("no such object " + name);
         }
-        StringBuilder text = new StringBuilder(name + " (" + (gameObject.activeSelf ? "active" : "inactive") + ")\n");
+        StringBuilder text = new StringBuilder(name + " (" + state(gameObject) + ")\n");
         foreach (Component component in gameObject.GetComponents())
         {
             text.Append("  " + component.GetType().Name + (component is Behaviour ? " (" + state(component) + ")" : "") + "\n");
