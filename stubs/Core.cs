@@ -15,6 +15,7 @@ namespace UnityEngine
         {
             GameObject source = original as GameObject ?? ((Component)(Object)original).gameObject;
             GameObject clone = new GameObject(source.name + "(Clone)", false);
+            clone.components.Clear();
             foreach (Component component in source.components)
             {
                 Component copy = (Component)component.MemberwiseClone();
@@ -91,13 +92,13 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        /// <summary>Host side: adds a component and, on an active object, runs Awake and OnEnable at once.</summary>
+        /// <summary>Host side: adds a component and, on an active object, runs Awake and OnEnable at once (not while a scene loads).</summary>
         public Component AddComponent(System.Type type)
         {
             Component component = (Component)System.Activator.CreateInstance(type);
             component.gameObject = this;
             components.Add(component);
-            if (activeSelf)
+            if (activeSelf && !Host.loading)
             {
                 component.activate();
             }
@@ -111,7 +112,7 @@ namespace UnityEngine
                 return;
             }
             activeSelf = value;
-            if (!value)
+            if (!value || Host.loading)
             {
                 Host.timers.RemoveAll(t => t.routine != null && t.owner.gameObject == this);
                 return;

@@ -1,5 +1,6 @@
-// Stand-in for the engine's player loop: one frame runs Start, Update, then the Invoke calls and
-// coroutine steps that are due, then the pending Destroys. The example and the tests drive it.
+// Stand-in for the engine's scene loading and player loop: one frame runs Start, Update, then the
+// Invoke calls and coroutine steps that are due, then the pending Destroys. The example and the
+// tests drive it.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,6 +23,7 @@ namespace UnityEngine
         internal static readonly List<Timer> timers = new List<Timer>();
         internal static readonly List<KeyValuePair<Object, double>> destroys = new List<KeyValuePair<Object, double>>();
         internal static double time;
+        internal static bool loading;
         static int frame;
 
         /// <summary>Empties the scene before another is loaded; saved data stays.</summary>
@@ -32,6 +34,29 @@ namespace UnityEngine
             destroys.Clear();
             time = 0;
             frame = 0;
+        }
+
+        /// <summary>
+        /// Loads a scene as the engine does: build makes its objects with their saved active states,
+        /// their components and references; then each active object's components get Awake and
+        /// OnEnable once, in order. An object that a script deactivates meanwhile gets neither.
+        /// </summary>
+        public static void Load(System.Action build)
+        {
+            Reset();
+            loading = true;
+            build();
+            loading = false;
+            foreach (GameObject gameObject in objects)
+            {
+                foreach (Component component in gameObject.components.ToArray())
+                {
+                    if (gameObject.activeSelf && !component.awoken)
+                    {
+                        component.activate();
+                    }
+                }
+            }
         }
 
         public static IEnumerable<GameObject> objects

@@ -53,6 +53,9 @@ public class ObjectivesTests : SceneTest {
         run("send NotificationManager unCheckObjectives");
         Assert.True(notification.notificationObjectives.activeSelf);
         Assert.Equal(0, PlayerPrefs.GetInt("checkedobjectives"));
+
+        run("pref checkedobjectives 1", "load");
+        Assert.False(Scene.one<NotificationManager>().notificationObjectives.activeSelf);
     }
 
     [Fact]
