@@ -5,10 +5,13 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using UnityEngine;
+using UnityEngine.Audio;
 
 /// <summary>
 /// What an inspector shows of an object: each component with its public fields and its class's
-/// statics. A reference to an object or component shows whether it is active or enabled.
+/// statics. A reference to an object or component shows whether it is active or enabled; one to a
+/// material or an audio mixer, the values written to it; one to a mixer snapshot, whether it is the
+/// one transitioned to last.
 /// </summary>
 public static class Inspector {
 
@@ -57,6 +60,18 @@ public static class Inspector {
         if (value is IDictionary dictionary)
         {
             return "{" + string.Join(", ", dictionary.Keys.Cast<object>().Select(k => k + ": " + format(dictionary[k]))) + "}";
+        }
+        if (value is Material material)
+        {
+            return material.name + " " + format(material.floats) + " " + format(material.colors);
+        }
+        if (value is AudioMixer mixer)
+        {
+            return mixer.name + " " + format(mixer.values);
+        }
+        if (value is AudioMixerSnapshot snapshot)
+        {
+            return snapshot.name + (snapshot == AudioMixerSnapshot.current ? " (current)" : "");
         }
         if (value is ParticleSystem.Module module)
         {

@@ -85,7 +85,10 @@ public static class Program {
         }
     }
 
-    /// <summary>The object's name may hold spaces: the longest name that the scene has wins.</summary>
+    /// <summary>
+    /// The object's name may hold spaces: the longest name that the scene has wins. SetActive is
+    /// called on the object itself, as a UI button can, active or not.
+    /// </summary>
     static void send(string[] words)
     {
         for (int length = words.Length - 2; length > 0; length--)
@@ -94,6 +97,11 @@ public static class Program {
             if (target != null)
             {
                 string argument = words.Length > length + 2 ? string.Join(" ", words.Skip(length + 2)) : null;
+                if (words[length + 1] == "SetActive")
+                {
+                    target.SetActive(bool.Parse(argument));
+                    return;
+                }
                 target.SendMessage(words[length + 1], argument);
                 return;
             }

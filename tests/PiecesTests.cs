@@ -5,8 +5,7 @@ public class PiecesTests : SceneTest {
 
     static NotEnoughCurrency showNotice(string iconType)
     {
-        run("load", "set ShopManager.notEnoughHeader Not enough", "set ShopManager.buyRecommendation Buy more", "set ShopManager.notEnoughIconType " + iconType, "set ShopManager.notEnoughString 120");
-        find("NotEnoughCurrency").SetActive(true);
+        run("load", "set ShopManager.notEnoughHeader Not enough", "set ShopManager.buyRecommendation Buy more", "set ShopManager.notEnoughIconType " + iconType, "set ShopManager.notEnoughString 120", "send NotEnoughCurrency SetActive true");
         return Scene.one<NotEnoughCurrency>();
     }
 
