@@ -9,8 +9,8 @@ using UnityStandardAssets.ImageEffects;
 /// <summary>
 /// The run scene as a saved scene holds it, loaded the way the engine loads one: each object gets
 /// its components, its inspector references and its saved active state, then the host wakes the
-/// active ones in order. A reference to a script points at the scene's one instance of it; any other reference
-/// gets an object or asset of its own, named after the field.
+/// active ones in order. A reference to a script points at the scene's one instance of it; any
+/// other reference gets an object or asset of its own, named after the field.
 /// </summary>
 public static class Scene {
 
@@ -49,7 +49,6 @@ public static class Scene {
 
     static void build()
     {
-
         add("Main Camera", typeof(Camera), typeof(GlitchEffect), typeof(MotionBlur), typeof(CameraShake)).transform.position = new Vector3(0f, 0f, -10f);
         add("Canvas", typeof(Animator));
         add("Score", typeof(Text));
