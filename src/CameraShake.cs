@@ -16,6 +16,14 @@ public class CameraShake : MonoBehaviour {
         originalPos = transform.position;
     }
 
+    /// <summary>
+    /// Puts the camera back, so a shake cut short does not stay in the position kept next time.
+    /// </summary>
+    void OnDisable()
+    {
+        transform.position = originalPos;
+    }
+
     void Update()
     {
         if (shakeDuration > 0)

@@ -209,7 +209,14 @@ public class NewGameIntro : MonoBehaviour
         // Runs every 0.06 s after a head start sets speed to 7. Each tick lowers speed by 0.1 and
         // blur by 0.0119, so about 63 ticks (about 3.8 s) bring speed to 0.7 and blur down by
         // about 0.75.
-        if (SpeedManager.gameSpeed > 0.7f)
+        // Slow motion puts back the speed that it found when it ends, so the ramp waits for it.
+        if (playerManager.slowmoUsed)
+        {
+            return;
+        }
+
+        // Half a step above 0.7, so that float rounding does not take one step more, to 0.6.
+        if (SpeedManager.gameSpeed > 0.75f)
         {
             SpeedManager.gameSpeed -= 0.1f;
             GameObject.Find("Main Camera").GetComponent<UnityStandardAssets.ImageEffects.MotionBlur>().blurAmount -= 0.0119f;

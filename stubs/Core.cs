@@ -115,6 +115,13 @@ namespace UnityEngine
             if (!value || Host.loading)
             {
                 Host.timers.RemoveAll(t => t.routine != null && t.owner.gameObject == this);
+                foreach (Component component in components.ToArray())
+                {
+                    if (!value && component.awoken && (!(component is Behaviour behaviour) || behaviour.enabled))
+                    {
+                        Host.call(component, "OnDisable", null);
+                    }
+                }
                 return;
             }
             foreach (Component component in components.ToArray())
@@ -192,6 +199,10 @@ namespace UnityEngine
                 if (value && !wasEnabled && awoken && gameObject.activeSelf)
                 {
                     Host.call(this, "OnEnable", null);
+                }
+                else if (!value && wasEnabled && awoken && gameObject.activeSelf)
+                {
+                    Host.call(this, "OnDisable", null);
                 }
             }
         }

@@ -22,8 +22,9 @@ public class IntroTests : SceneTest {
         run("frames 10", "send NewGameIntro LandingWeight");
         Assert.Equal(0.4f, CameraShake.shakeAmount);
         Assert.True(intro.introLanding.isPlaying);
-        run("frames 10", "send NewGameIntro CameraMove", "frames 40");
+        run("frames 3", "send NewGameIntro CameraMove", "frames 40");
         Assert.Equal(0.1f, find("Main Camera").transform.position.y, 4);
+        Assert.Equal(0f, find("Main Camera").transform.position.x, 4);
         Assert.True(find("Main Camera").GetComponent<CameraShake>().enabled);
         run("send NewGameIntro slowDownSpeed 0.7", "send NewGameIntro showScoreBooster", "send NewGameIntro lateIntroComplete", "send NewGameIntro pauseButtonEnter");
         Assert.Equal(0.7f, SpeedManager.gameSpeed);
@@ -51,7 +52,7 @@ public class IntroTests : SceneTest {
     [Fact]
     public void aHeadStartRampsTheSpeedFromSevenToAboutPointSevenAndStartsTheScoreAhead()
     {
-        run("pref TutorialSaved 1", "pref Total Games 3", "pref scoremultiplierOwned 1", "load", "set ConsumablesManager.headStartActive true", "frames 1", "send NewGameIntro watchStart", "send NewGameIntro headStartInitiate");
+        run("pref TutorialSaved 1", "pref Total Games 3", "pref scoremultiplierOwned 1", "pref slowmotionOwned 3", "load", "set ConsumablesManager.headStartActive true", "frames 1", "send NewGameIntro watchStart", "send NewGameIntro headStartInitiate");
         NewGameIntro intro = Scene.one<NewGameIntro>();
         Assert.True(intro.greenMusic.isPlaying);
         Assert.Equal(7f, SpeedManager.gameSpeed);
@@ -65,9 +66,9 @@ public class IntroTests : SceneTest {
         Assert.Equal(50000, ScoreManager.score);
         Assert.True(LaserManager.resetObstacles);
         Assert.False(blur.enabled);
-        run("frames 300");
-        Assert.InRange(SpeedManager.gameSpeed, 0.59f, 0.71f);
-        Assert.Equal(-0.75f, blur.blurAmount, 1);
+        run("touch Began 900 300 2", "frames 60", "touch Began 900 300 2", "frames 300");
+        Assert.Equal(0.7f, SpeedManager.gameSpeed, 3);
+        Assert.Equal(-0.75f, blur.blurAmount, 2);
     }
 
     [Fact]
