@@ -115,13 +115,6 @@ namespace UnityEngine
             if (!value || Host.loading)
             {
                 Host.timers.RemoveAll(t => t.routine != null && t.owner.gameObject == this);
-                foreach (Component component in components.ToArray())
-                {
-                    if (!value && component.awoken && (!(component is Behaviour behaviour) || behaviour.enabled))
-                    {
-                        Host.call(component, "OnDisable", null);
-                    }
-                }
                 return;
             }
             foreach (Component component in components.ToArray())
