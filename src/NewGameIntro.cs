@@ -344,10 +344,6 @@ public class NewGameIntro : MonoBehaviour
 
     public void StartGame()
     {
-        // Despite its name this holds true; the head-start check below passes only when a head
-        // start is active.
-        bool headStartFalse = true;
-
         // Each level doubles the previous bonuses. Any other saved value, including 0, leaves the
         // bonuses as they already are.
         if(PlayerPrefs.GetInt("flawlessbonuslevel") == 1)
@@ -473,7 +469,7 @@ public class NewGameIntro : MonoBehaviour
             slowmotionManager.slowmotionMeterText.text = "200/200";
         }
 
-        if (consumableManager.headStartActive == headStartFalse & !ConsumablesManager.turboModeActive)
+        if (consumableManager.headStartActive & !ConsumablesManager.turboModeActive)
         {
             // The factor is boost level + extra multiplier + 1. For example, level 1 and extra 0
             // give a factor of 2, so the multiplier is 13 and the starting score is 50000.

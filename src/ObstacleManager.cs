@@ -65,8 +65,6 @@ public class ObstacleManager : MonoBehaviour {
 
     void Update () {
 
-        bool iTrue = true;
-
         // Runs every frame while resetGame stays true, restoring the base speed each time.
         if (PlayerManager.resetGame)
         {
@@ -87,12 +85,12 @@ public class ObstacleManager : MonoBehaviour {
             }
 
             // Stops the scroll after each successful tutorial step up to progress 3.
-            if(TutorialManager.tutorialActive == iTrue && LaserManager.tutorialSuccess == iTrue && TutorialManager.tutorialProgress <= 3)
+            if(TutorialManager.tutorialActive && LaserManager.tutorialSuccess && TutorialManager.tutorialProgress <= 3)
             {
                 obstacleSpeed = 0;
             }
 
-            if (LaserManager.resetObstacles == iTrue && LaserManager.changeColorLevel == false && LivesManager.playerLives != 0)
+            if (LaserManager.resetObstacles && LaserManager.changeColorLevel == false && LivesManager.playerLives != 0)
             {
 
                 if (LaserManager.saveMeActive == false)
@@ -176,7 +174,7 @@ public class ObstacleManager : MonoBehaviour {
 
 
         if(transform.position.x >= 0){
-            if(LaserManager.resetObstacles == iTrue){
+            if(LaserManager.resetObstacles){
                 // While a reset is pending, a holder past x = 0 jumps to 40.5, further right than
                 // the normal 23 wrap point.
                 transform.position = new Vector3(24.5f + 16f, transform.position.y);

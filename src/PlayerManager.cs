@@ -795,15 +795,13 @@ public class PlayerManager : MonoBehaviour {
 
     void UpdateTouch()
     {
-        bool slowMoOn = true;
-
         // This runs on every frame that has at least one touch, not once per touch.
         sendToObjectivesStatus(objSetToCall);
 
         foreach (Touch touch in Input.touches)
         {
             //slowmotion
-            if (SlowmotionManager.slowmotionBought == true && SlowmotionManager.slowMotionActive == slowMoOn && slowmotionManager.slowmotionMeter > 0)
+            if (SlowmotionManager.slowmotionBought == true && SlowmotionManager.slowMotionActive && slowmotionManager.slowmotionMeter > 0)
             {
                 // A double tap on the swipe side turns slow motion on or off. slowmoDelay blocks a
                 // second toggle for 0.7s.
@@ -817,7 +815,7 @@ public class PlayerManager : MonoBehaviour {
                 }
                 else
                 {
-                    if (!slowmoDelay && touch.tapCount == 2 && touch.position.x >= dir7 && slowmoUsed == slowMoOn)
+                    if (!slowmoDelay && touch.tapCount == 2 && touch.position.x >= dir7 && slowmoUsed)
                     {
                         slowmotionManager.turnOffSlowMotion();
                         slowmoDelay = true;
