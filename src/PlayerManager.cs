@@ -99,7 +99,7 @@ public class PlayerManager : MonoBehaviour {
 
     int currentObjSet; // to be used to look up between different pages of objectives
 
-    //object requriberes calling
+    //objective sets to call
     public ObjectivesSet1 oSet1;
     public ObjectivesSet2 oSet2;
     public ObjectivesSet3 oSet3;
@@ -127,7 +127,7 @@ public class PlayerManager : MonoBehaviour {
 
     float dir1, dir2, dir3, dir4, dir5, dir6, dir7, dir8;
 
-    //pla//yer sounds 
+    //player sounds
     public AudioSource footstep1;
     public AudioSource footstep2;
     public AudioSource footstep3;
@@ -180,14 +180,14 @@ public class PlayerManager : MonoBehaviour {
     //playercolor
     public static Color playerColor;
 
-    Color flashColor = new Color32(255, 255, 255, 255);
+    Color flashColor = Color.white;
     public Material glitchMaterial;
 
     /// <summary>
     /// Respawn flash: the sprite flash alternates between 1 and 0 every 0.02s, six steps in all.
     /// The glitch effect is turned off halfway through.
     /// </summary>
-    public System.Collections.IEnumerator saveMeRespawn()
+    public IEnumerator saveMeRespawn()
     {
         sprite_player.material.SetColor("_FlashColor", flashColor);
         flashScreen.SetActive(true);

@@ -80,19 +80,19 @@ public class SlowmotionManager : MonoBehaviour {
             slowmotionMeterGlowAnimator.enabled = false;
         }
 
-        //deplete slowmoAmount by 1 every 0.2 until it reaches 0
+        //deplete slowmotionMeter by 1 every 0.2 until it reaches 0
         if (slowmotionMeter > 0)
         {
             slowmotionMeter--;
         }
-        //to prevent slowmoAmount from reaching below 0
-        else if ((slowmotionMeter == 1))
+        //to prevent slowmotionMeter from reaching below 0
+        else if (slowmotionMeter == 1)
         {
             slowmotionMeter = 0;
         }
 
-        //if slowmoAmount reaches 0, turn off slowmotion
-        else if ((slowmotionMeter == 0))
+        //if slowmotionMeter reaches 0, turn off slowmotion
+        else if (slowmotionMeter == 0)
         {
             // Turn-off happens on the tick after the meter reaches 0, not on the tick that empties
             // it.
